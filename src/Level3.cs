@@ -1,0 +1,242 @@
+using System.Collections;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+/// <summary>
+/// Same flow as Level2, with a second car. Every GameObject field must be set in the Inspector,
+/// because Update reads the countdown objects, solider1 and solider7 every frame.
+/// </summary>
+public class Level3 : MonoBehaviour
+{
+    public GameObject MissionCompleteScreen;
+
+    public AudioClip CountDownTimerGo;
+
+    public GameObject countDownTimer1, countDownTimer2, countDownTimer3;
+
+    public GameObject solider1,
+            solider2,
+            solider3,
+            solider4,
+            solider5,
+            solider6,
+            solider7,
+            solider8,
+            solider9,
+            solider10,
+            solider11;
+
+    public GameObject rocketsolider1, rocketsolider2, rocketsolider3;
+
+    public GameObject enemyCar1,
+            enemyCar2,
+            backupSoundEffect,
+            enemyTropsCommingSoundEffect;
+
+    float time = 3f;
+
+    // Start is called once before the first execution of Update after the MonoBehaviour is created
+    void Start()
+    {
+        AudioSource.PlayClipAtPoint(CountDownTimerGo, transform.position);
+
+        // kill is static, reached through the type name, so it survives scene loads. Resetting it
+        // here starts this mission's count from zero.
+        KillCount.kill = 0;
+
+        // The whole spawn timetable hangs off this one call. The chain stops if this object is
+        // disabled, and the remaining enemies never appear.
+        StartCoroutine(WaitForIt(4f));
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        if (time > 0)
+        {
+            // Scaled time: pausing with Time.timeScale 0 halts both this countdown and the spawn
+            // waits.
+            time -= 1f * Time.deltaTime;
+        }
+        if (time <= 3)
+        {
+            countDownTimer3.SetActive(true);
+        }
+        // Order matters here. Later branches hide what earlier ones showed in the same frame, so
+        // at time <= 0 every digit ends hidden.
+        if (time <= 2)
+        {
+            countDownTimer3.SetActive(false);
+            countDownTimer2.SetActive(true);
+        }
+        if (time <= 1)
+        {
+            countDownTimer2.SetActive(false);
+            countDownTimer1.SetActive(true);
+        }
+        if (time <= 0)
+        {
+            countDownTimer1.SetActive(false);
+        }
+        EnemyTropsCommingSoundEffect();
+        CallBackUpSoundEffect();
+    }
+
+    /// <summary>
+    /// The cue turns on when solider1 appears, at about 18 s, and stays on. SetActive(true) on an
+    /// active object changes nothing.
+    /// </summary>
+    void EnemyTropsCommingSoundEffect()
+    {
+        if (solider1.activeInHierarchy)
+        {
+            enemyTropsCommingSoundEffect.SetActive(true);
+        }
+    }
+
+    /// <summary>
+    /// Keyed on solider7, at about 67 s. Every frame it is active starts another 9 s coroutine that
+    /// hides the cue.
+    /// </summary>
+    void CallBackUpSoundEffect()
+    {
+        if (solider7.activeInHierarchy)
+        {
+            backupSoundEffect.SetActive(true);
+            StartCoroutine(WaitCallBackUpSoundEffect(9f));
+        }
+    }
+
+    IEnumerator WaitCallBackUpSoundEffect(float waitTime)
+    {
+        yield return new WaitForSeconds(waitTime);
+        backupSoundEffect.SetActive(false);
+    }
+
+    IEnumerator WaitForIt(float waitTime)
+    {
+        yield return new WaitForSeconds(waitTime);
+        // Times from Start: solider1 18 s, solider2 22, rocketsolider1 and solider3 24, solider4
+        // and solider5 44, rocketsolider2 47, solider6 57, rocketsolider3 59, solider7 67,
+        // solider8 69, enemyCar1 71, solider9 79, enemyCar2 80, solider10 84, solider11 86.
+        StartCoroutine(SoilderActive(14f));
+    }
+
+    IEnumerator SoilderActive(float waitTime)
+    {
+        yield return new WaitForSeconds(waitTime);
+        solider1.SetActive(true);
+        StartCoroutine(Soilder2Active(4f));
+    }
+
+    IEnumerator Soilder2Active(float waitTime)
+    {
+        yield return new WaitForSeconds(waitTime);
+        solider2.SetActive(true);
+        StartCoroutine(RocketSoilder1Active(2f));
+    }
+
+    IEnumerator RocketSoilder1Active(float waitTime)
+    {
+        yield return new WaitForSeconds(waitTime);
+        rocketsolider1.SetActive(true);
+        // A zero wait still yields, so solider3 follows rocketsolider1 by at least one frame.
+        StartCoroutine(Soilder3Active(0f));
+    }
+
+    IEnumerator Soilder3Active(float waitTime)
+    {
+        yield return new WaitForSeconds(waitTime);
+        solider3.SetActive(true);
+        StartCoroutine(Soilder4Active(20f));
+    }
+
+    IEnumerator Soilder4Active(float waitTime)
+    {
+        yield return new WaitForSeconds(waitTime);
+        solider4.SetActive(true);
+        StartCoroutine(Soilder5Active(0f));
+    }
+
+    IEnumerator Soilder5Active(float waitTime)
+    {
+        yield return new WaitForSeconds(waitTime);
+        solider5.SetActive(true);
+        StartCoroutine(RocketSoilder2Active(3f));
+    }
+
+    IEnumerator RocketSoilder2Active(float waitTime)
+    {
+        yield return new WaitForSeconds(waitTime);
+        rocketsolider2.SetActive(true);
+        StartCoroutine(Soilder6Active(10f));
+    }
+
+    IEnumerator Soilder6Active(float waitTime)
+    {
+        yield return new WaitForSeconds(waitTime);
+        solider6.SetActive(true);
+        StartCoroutine(RocketSoilder3Active(2f));
+    }
+
+    IEnumerator RocketSoilder3Active(float waitTime)
+    {
+        yield return new WaitForSeconds(waitTime);
+        rocketsolider3.SetActive(true);
+        StartCoroutine(Soilder7Active(8f));
+    }
+
+    IEnumerator Soilder7Active(float waitTime)
+    {
+        yield return new WaitForSeconds(waitTime);
+        solider7.SetActive(true);
+        StartCoroutine(Soilder8Active(2f));
+    }
+
+    IEnumerator Soilder8Active(float waitTime)
+    {
+        yield return new WaitForSeconds(waitTime);
+        solider8.SetActive(true);
+        StartCoroutine(EnemyCar1(2f));
+    }
+
+    IEnumerator EnemyCar1(float waitTime)
+    {
+        yield return new WaitForSeconds(waitTime);
+        enemyCar1.SetActive(true);
+        StartCoroutine(Soilder9Active(8f));
+    }
+
+    IEnumerator Soilder9Active(float waitTime)
+    {
+        yield return new WaitForSeconds(waitTime);
+        solider9.SetActive(true);
+        StartCoroutine(EnemyCar2(1f));
+    }
+
+    IEnumerator EnemyCar2(float waitTime)
+    {
+        yield return new WaitForSeconds(waitTime);
+        enemyCar2.SetActive(true);
+        StartCoroutine(Soilder10Active(4f));
+    }
+
+    IEnumerator Soilder10Active(float waitTime)
+    {
+        yield return new WaitForSeconds(waitTime);
+        solider10.SetActive(true);
+        StartCoroutine(Soilder11Active(2f));
+    }
+
+    IEnumerator Soilder11Active(float waitTime)
+    {
+        yield return new WaitForSeconds(waitTime);
+        solider11.SetActive(true);
+    }
+
+    IEnumerator MissionCompleteScreenActive(float waitTime)
+    {
+        yield return new WaitForSeconds(waitTime);
+        MissionCompleteScreen.SetActive(true);
+    }
+}
