@@ -24,8 +24,7 @@ static class Program
 		Watch("\"Levelnumber\"", () => PlayerPrefs.GetInt("Levelnumber").ToString());
 		Watch("scene", () => SceneManager.GetActiveScene().name);
 		Image fade = GameObject.Find("Fade").GetComponent<Image>();
-		Say("press level 1, fade alpha " + fade.color.a.ToString("F2"));
-		menu.level_start(1);
+		Press("press level 1, fade alpha " + fade.color.a.ToString("F2"), () => menu.level_start(1));
 		Play(1);
 		Say("fade alpha " + fade.color.a.ToString("F2"));
 		Play(1.5f);
@@ -77,23 +76,18 @@ static class Program
 		Watch("\"NightLevel2\"", () => PlayerPrefs.GetInt("NightLevel2").ToString());
 
 		Play(4);
-		Say("hold fire");
-		gun.Firingup();
+		Press("hold fire", gun.Firingup);
 		Play(0.2f);
 		gun.Firingdown();
 		Rigidbody bullet = GameObject.Find("BulletPrefab(Clone)").GetComponent<Rigidbody>();
 		Say("fire released: " + gun.gunMagzine + " bullets spawned, the first pushed by " + bullet.GetAccumulatedForce());
-		Say("10 bullets hit the car");
-		for (int i = 0; i < 10; i++) Wiring.Hit(car.gameObject, "Bullet");
+		Press("10 bullets hit the car", () => { for (int i = 0; i < 10; i++) Wiring.Hit(car.gameObject, "Bullet"); });
 		Play(20);
-		Say("the rocket soldier touches its target");
-		Wiring.Hit(rocket.gameObject, "Target", false);
+		Press("the rocket soldier touches its target", () => Wiring.Hit(rocket.gameObject, "Target", false));
 		Play(5);
-		Say("4 bullets hit the rocket soldier");
-		for (int i = 0; i < 4; i++) Wiring.Hit(rocket.gameObject, "Bullet", false);
+		Press("4 bullets hit the rocket soldier", () => { for (int i = 0; i < 4; i++) Wiring.Hit(rocket.gameObject, "Bullet", false); });
 		Play(39);
-		Say("the player enters the mission-complete trigger");
-		Wiring.Hit(complete.gameObject, player.gameObject.tag);
+		Press("the player enters the mission-complete trigger", () => Wiring.Hit(complete.gameObject, player.gameObject.tag));
 		Play(10.5f);
 
 		Console.WriteLine("== Back in the menu");
@@ -117,12 +111,23 @@ static class Program
 
 	static void Play(float seconds)
 	{
-		Wiring.Run(seconds, () => {
-			foreach ((string label, Func<string> read) in watched) {
-				string value = read();
-				if (value != shown[label]) Say(label + ": " + (shown[label] = value));
-			}
-		});
+		Wiring.Run(seconds, Report);
+	}
+
+	/// <summary>The input a player or physics gives between frames, and what it changes at once.</summary>
+	static void Press(string what, Action input)
+	{
+		Say(what);
+		input();
+		Report();
+	}
+
+	static void Report()
+	{
+		foreach ((string label, Func<string> read) in watched) {
+			string value = read();
+			if (value != shown[label]) Say(label + ": " + (shown[label] = value));
+		}
 	}
 
 	static void Say(string what)

@@ -22,7 +22,6 @@ namespace UnityEngine
 			public bool invoke, dead;
 			public double due;
 			public int frame;
-			public AsyncOperation load;
 		}
 
 		public static void Frame(float step)
@@ -44,7 +43,7 @@ namespace UnityEngine
 			// A routine waits at least one frame, and a wait ends once the scaled clock reaches it
 			// (within float rounding of the steps).
 			foreach (Routine r in routines.ToArray())
-				if (!r.dead && r.frame < Time.frameCount && Time.now >= r.due - 1e-4 && (r.load == null || r.load.isDone))
+				if (!r.dead && r.frame < Time.frameCount && Time.now >= r.due - 1e-4)
 					Resume(r);
 			routines.RemoveAll(r => r.dead);
 		}
@@ -67,7 +66,6 @@ namespace UnityEngine
 				return;
 			}
 			r.frame = Time.frameCount;
-			r.load = r.body.Current as AsyncOperation;
 			r.due = Time.now + (r.body.Current is WaitForSeconds w ? w.seconds : 0);
 		}
 
@@ -117,8 +115,8 @@ namespace UnityEngine
 		public WaitForSeconds(float seconds) { this.seconds = seconds; }
 	}
 
+	/// <summary>Scenes load at once here, so a routine that waits on one goes on the next frame.</summary>
 	public class AsyncOperation {
-		public bool isDone { get; internal set; }
 	}
 
 	/// <summary>An in-memory store: it lasts as long as the process.</summary>

@@ -20,7 +20,7 @@ namespace UnityEngine.SceneManagement
 		public static AsyncOperation LoadSceneAsync(string sceneName)
 		{
 			LoadScene(sceneName);
-			return new AsyncOperation { isDone = true };
+			return new AsyncOperation();
 		}
 	}
 }
