@@ -19,6 +19,7 @@ public class Level1 : MonoBehaviour
     /// Countdown seconds left. Update counts it down to 0 or just below and then stops.
     /// </summary>
     float time = 3;
+    bool backUpSoundCalled;
     // Use this for initialization
     void Start()
     {
@@ -71,10 +72,11 @@ public class Level1 : MonoBehaviour
     }
     void CallBackUpSoundEffect()
     {
-        // Tied to solider4, which appears about 44 seconds in. While it is active, another
-        // 9-second hide coroutine starts every frame.
-        if (solider4.activeInHierarchy)
+        // Tied to solider4, which appears about 44 seconds in. The cue comes on once, and one
+        // 9-second coroutine hides it.
+        if (solider4.activeInHierarchy && !backUpSoundCalled)
         {
+            backUpSoundCalled = true;
             backupSoundEffect.SetActive(true);
             StartCoroutine(WaitCallBackUpSoundEffect(9));
         }

@@ -20,6 +20,7 @@ public class Level10 : MonoBehaviour
     public GameObject enemyTank1;
     public GameObject backupSoundEffect,enemyTropsCommingSoundEffect;
     float time = 3;
+    bool backUpSoundCalled;
     // Use this for initialization
     void Start()
     {
@@ -76,10 +77,11 @@ public class Level10 : MonoBehaviour
     }
     void CallBackUpSoundEffect()
     {
-        // The backup sound waits for solider10, about 83 seconds in. While it is active, another
-        // 9-second hide coroutine starts every frame.
-        if (solider10.activeInHierarchy)
+        // The backup sound waits for solider10, about 83 seconds in. It comes on once, and one
+        // 9-second coroutine hides it.
+        if (solider10.activeInHierarchy && !backUpSoundCalled)
         {
+            backUpSoundCalled = true;
             backupSoundEffect.SetActive(true);
             StartCoroutine(WaitCallBackUpSoundEffect(9));
         }

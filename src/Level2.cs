@@ -34,6 +34,7 @@ public class Level2 : MonoBehaviour
             enemyTropsCommingSoundEffect; //level2
 
     float time = 3f;
+    bool backUpSoundCalled;
 
     // Start is called once before the first execution of Update after the MonoBehaviour is created
     void Start()
@@ -95,13 +96,14 @@ public class Level2 : MonoBehaviour
     }
 
     /// <summary>
-    /// Runs every frame that solider7 is active, from about 67 s. Each of those frames starts its
-    /// own 9 s hide coroutine.
+    /// Runs every frame. The first frame that solider7 is active, at about 67 s, shows the cue and
+    /// starts the one 9 s coroutine that hides it.
     /// </summary>
     void CallBackUpSoundEffect()
     {
-        if (solider7.activeInHierarchy)
+        if (solider7.activeInHierarchy && !backUpSoundCalled)
         {
+            backUpSoundCalled = true;
             backupSoundEffect.SetActive(true);
             StartCoroutine(WaitCallBackUpSoundEffect(9f));
         }

@@ -34,6 +34,7 @@ public class Level3 : MonoBehaviour
             enemyTropsCommingSoundEffect;
 
     float time = 3f;
+    bool backUpSoundCalled;
 
     // Start is called once before the first execution of Update after the MonoBehaviour is created
     void Start()
@@ -95,13 +96,14 @@ public class Level3 : MonoBehaviour
     }
 
     /// <summary>
-    /// Keyed on solider7, at about 67 s. Every frame it is active starts another 9 s coroutine that
-    /// hides the cue.
+    /// Keyed on solider7, at about 67 s. The first frame it is active starts the one 9 s coroutine
+    /// that hides the cue.
     /// </summary>
     void CallBackUpSoundEffect()
     {
-        if (solider7.activeInHierarchy)
+        if (solider7.activeInHierarchy && !backUpSoundCalled)
         {
+            backUpSoundCalled = true;
             backupSoundEffect.SetActive(true);
             StartCoroutine(WaitCallBackUpSoundEffect(9f));
         }

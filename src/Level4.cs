@@ -37,6 +37,7 @@ public class Level4 : MonoBehaviour
             enemyTropsCommingSoundEffect;
 
     float time = 3f;
+    bool backUpSoundCalled;
 
     // Start is called once before the first execution of Update after the MonoBehaviour is created
     void Start()
@@ -98,12 +99,13 @@ public class Level4 : MonoBehaviour
 
     /// <summary>
     /// Uses solider8, not solider7 as in Level2 and Level3, so the cue starts at about 70 s. Each
-    /// frame solider8 is active starts another 9 s hide coroutine.
+    /// first frame solider8 is active starts the one 9 s hide coroutine.
     /// </summary>
     void CallBackUpSoundEffect()
     {
-        if (solider8.activeInHierarchy)
+        if (solider8.activeInHierarchy && !backUpSoundCalled)
         {
+            backUpSoundCalled = true;
             backupSoundEffect.SetActive(true);
             StartCoroutine(WaitCallBackUpSoundEffect(9f));
         }

@@ -42,6 +42,7 @@ public class Level5 : MonoBehaviour
             enemyTropsCommingSoundEffect;
 
     float time = 3f;
+    bool backUpSoundCalled;
 
     // Start is called once before the first execution of Update after the MonoBehaviour is created
     void Start()
@@ -107,13 +108,14 @@ public class Level5 : MonoBehaviour
     }
 
     /// <summary>
-    /// Keyed on solider10, so it starts at about 82 s. Each frame solider10 is active starts a new
-    /// 9 s hide coroutine.
+    /// Keyed on solider10, so it starts at about 82 s. The first frame solider10 is active starts the
+    /// one 9 s hide coroutine.
     /// </summary>
     void CallBackUpSoundEffect()
     {
-        if (solider10.activeInHierarchy)
+        if (solider10.activeInHierarchy && !backUpSoundCalled)
         {
+            backUpSoundCalled = true;
             backupSoundEffect.SetActive(true);
             StartCoroutine(WaitCallBackUpSoundEffect(9f));
         }

@@ -46,6 +46,7 @@ public class Level6 : MonoBehaviour {
     public GameObject enemyTropsCommingSoundEffect;
 
     float time = 3.0f;
+    bool backUpSoundCalled;
 
     // Use this for initialization
     void Start() {
@@ -114,12 +115,12 @@ public class Level6 : MonoBehaviour {
     }
 
     /// <summary>
-    /// While solider10 stays active, this runs every frame. It switches the sound object on again
-    /// and starts one more 9 s timer each frame, so the switch-off below only lasts once solider10
-    /// is no longer active in the hierarchy.
+    /// The first frame solider10 is active, this switches the sound object on and starts the one
+    /// 9 s timer that switches it off for good.
     /// </summary>
     void CallBackUpSoundEffect() {
-        if (solider10.activeInHierarchy) {
+        if (solider10.activeInHierarchy && !backUpSoundCalled) {
+            backUpSoundCalled = true;
             backupSoundEffect.SetActive(true);
             StartCoroutine(WaitCallBackUpSoundEffect(9f));
         }

@@ -46,6 +46,7 @@ public class Level7 : MonoBehaviour {
     public GameObject enemyTropsCommingSoundEffect;
 
     float time = 3.0f;
+    bool backUpSoundCalled;
 
     // Use this for initialization
     void Start() {
@@ -109,12 +110,12 @@ public class Level7 : MonoBehaviour {
     }
 
     /// <summary>
-    /// This is true on every frame while solider10 is active, from about 82 s. The sound is
-    /// re-enabled each frame and a new 9 s timer starts each frame, so it only stays off once
-    /// solider10 is inactive.
+    /// The first frame solider10 is active, at about 82 s, the sound is enabled and the one 9 s
+    /// timer starts that disables it for good.
     /// </summary>
     void CallBackUpSoundEffect() {
-        if (solider10.activeInHierarchy) {
+        if (solider10.activeInHierarchy && !backUpSoundCalled) {
+            backUpSoundCalled = true;
             backupSoundEffect.SetActive(true);
             StartCoroutine(WaitCallBackUpSoundEffect(9f));
         }

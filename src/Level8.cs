@@ -49,6 +49,7 @@ public class Level8 : MonoBehaviour {
     public GameObject enemyTropsCommingSoundEffect;
 
     float time = 3.0f;
+    bool backUpSoundCalled;
 
     // Use this for initialization
     void Start() {
@@ -110,12 +111,12 @@ public class Level8 : MonoBehaviour {
     }
 
     /// <summary>
-    /// From about 82 s, while solider10 is active, this re-enables the sound and starts a fresh 9 s
-    /// timer on every frame. The switch-off only holds once solider10 stops being active in the
-    /// hierarchy.
+    /// The first frame solider10 is active, at about 82 s, this enables the sound and starts the one
+    /// 9 s timer that disables it for good.
     /// </summary>
     void CallBackUpSoundEffect() {
-        if (solider10.activeInHierarchy) {
+        if (solider10.activeInHierarchy && !backUpSoundCalled) {
+            backUpSoundCalled = true;
             backupSoundEffect.SetActive(true);
             StartCoroutine(WaitCallBackUpSoundEffect(9f));
         }

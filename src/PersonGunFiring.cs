@@ -39,12 +39,10 @@ public class PersonGunFiring : MonoBehaviour {
 	}
 	public void reloading()
 	{
-		// Past 50 shots the button is disabled for 3 s, but gunFiring stays true, so Update keeps
-		// firing.
+		// Past 50 shots firing stops and the button is disabled for 3 s.
 		if (gunMagzine > 50) {
 			firingbutton.interactable =false;
-			// Every shot past 50 during the pause starts another coroutine; each one resets the
-			// count when its wait ends.
+			Firingdown ();
 			StartCoroutine (WaitForIt (3f));
 		}
 	}

@@ -13,7 +13,8 @@ public class Player : MonoBehaviour {
 	public void back()
 	{
 		loading.SetActive (true);
-		// Invoke uses scaled time, so it will not fire while the game is paused.
+		// Invoke uses scaled time, so a pause left on is ended here, or the switch never comes.
+		Time.timeScale = 1;
 		Invoke ("loadingdeactive", 6f);
 		Invoke ("scene2", 5.9f);
 		models.SetActive (false);
@@ -22,6 +23,7 @@ public class Player : MonoBehaviour {
 	public void next()
 	{
 		loading.SetActive (true);
+		Time.timeScale = 1;
 		Invoke ("loadingdeactive", 6f);
 		Invoke ("scene", 5.9f);
 		models.SetActive (false);

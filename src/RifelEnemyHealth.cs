@@ -18,9 +18,8 @@ public class RifelEnemyHealth : MonoBehaviour {
 	
 	}
 	void OnCollisionEnter(Collision collision) {
-		if (collision.gameObject.tag == "sidefense") {
-			// Four hits of 25 bring 100 to exactly 0; further hits go negative without triggering
-			// death again.
+		if (collision.gameObject.tag == "sidefense" && RifelEnemy > 0) {
+			// Four hits of 25 bring 100 to exactly 0; further hits take nothing.
 			RifelEnemy -= 25;
 			if(RifelEnemy ==0)
 			{

@@ -10,6 +10,7 @@ public class RocketSoldierdie : MonoBehaviour {
 
 
 	bool checksoilderdie;
+	bool rocketFiring;
 	public int RifelEnemy;
 	private int health;
 	public GameObject healthDisapper;
@@ -42,9 +43,9 @@ public class RocketSoldierdie : MonoBehaviour {
 		transform.position = Vector3.MoveTowards(transform.position, target.position, step);
 	}
 	void OnCollisionEnter(Collision collision) {
-		// Each contact with a Target-tagged object while alive starts another fire-reload loop, so
-		// loops can stack.
-		if (collision.gameObject.tag == "Target" && !checksoilderdie) {
+		// A contact with a Target-tagged object while alive starts the fire-reload loop, unless
+		// one is running.
+		if (collision.gameObject.tag == "Target" && !checksoilderdie && !rocketFiring) {
 			ActiveRocketSolider();
 		}
 		if (collision.gameObject.tag == "Bullet") {
@@ -93,6 +94,7 @@ public class RocketSoldierdie : MonoBehaviour {
 	/// </summary>
 	public void ActiveRocketSolider()
 	{
+		rocketFiring = RocketSoilder.activeInHierarchy;
 		if (RocketSoilder.activeInHierarchy) {
 			allactive.GetComponent<Animation>().Play("MRG_Fire_standing");
 			//Firing

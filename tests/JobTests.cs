@@ -64,6 +64,10 @@ public class JobTests
 			if (Regex.IsMatch(field.Name, @"^(solider|rocketsolider[1-3]|enemyCar|enemyMovingCar|enemyTank)\d*$"))
 				Assert.True(Field(level, field.Name).activeSelf, field.Name);
 		Assert.True(Field(level, "enemyTropsCommingSoundEffect").activeSelf);
+		// The backup cue went off 9 s after its soldier came and stays off, paused too.
+		Time.timeScale = 0;
+		Wiring.Run(Frame);
+		Assert.False(Field(level, "backupSoundEffect").activeSelf);
 	}
 
 	[Fact]
@@ -85,7 +89,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Gun_fires_a_pushed_bullet_each_frame_held_and_locks_its_button_for_3_s_past_50_shots()
+	public void Gun_fires_a_pushed_bullet_each_frame_held_and_stops_locking_its_button_for_3_s_past_50_shots()
 	{
 		Animation animation = new GameObject("FPS_m16_01").AddComponent<Animation>();
 		AudioSource sound = new GameObject("PlayerGunSound").AddComponent<AudioSource>();
@@ -104,9 +108,10 @@ public class JobTests
 		Assert.True(gun.firingbutton.interactable);
 		Wiring.Run(Frame);
 		Assert.False(gun.firingbutton.interactable);
-		gun.Firingdown();
+		Wiring.Run(1);
+		Assert.Equal(51, gun.gunMagzine);
 		Assert.False(animation.isPlaying || sound.isPlaying);
-		Wiring.Run(3);
+		Wiring.Run(2);
 		Assert.Equal(0, gun.gunMagzine);
 		Assert.True(gun.firingbutton.interactable);
 	}
@@ -347,12 +352,13 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Loading_panel_covers_the_switch_to_level_selection_or_main_menu_at_5_9_s()
+	public void Loading_panel_covers_the_switch_to_level_selection_or_main_menu_at_5_9_s_even_when_paused()
 	{
 		foreach ((Action<Player> press, string scene) in new (Action<Player>, string)[] { (p => p.next(), "LevelSelection"), (p => p.back(), "MainMenu") }) {
 			Wiring.NewScene("Screen");
 			Player player = Wiring.Make<Player>("player", "models");
 			Wiring.Run(Frame);
+			Time.timeScale = 0;
 			press(player);
 			Assert.True(player.loading.activeSelf);
 			Assert.False(player.models.activeSelf);
