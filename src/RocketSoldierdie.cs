@@ -95,7 +95,7 @@ public class RocketSoldierdie : MonoBehaviour {
 	public void ActiveRocketSolider()
 	{
 		rocketFiring = RocketSoilder.activeInHierarchy;
-		if (RocketSoilder.activeInHierarchy) {
+		if (rocketFiring) {
 			allactive.GetComponent<Animation>().Play("MRG_Fire_standing");
 			//Firing
 			gunactive.gameObject.SetActive(true);
