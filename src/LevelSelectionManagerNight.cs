@@ -231,7 +231,7 @@ public class LevelSelectionManagerNight : MonoBehaviour
     /// </summary>
     public void Back()
     {
-        float fadeTime = GameObject.Find("Fade").GetComponent<fadeing>().beginfade(1);
+        GameObject.Find("Fade").GetComponent<fadeing>().beginfade(1);
         StartCoroutine(Back(4));
 
     }
@@ -249,15 +249,13 @@ public class LevelSelectionManagerNight : MonoBehaviour
     }
     IEnumerator Playlevel1()
     {
-        AsyncOperation asyn = SceneManager.LoadSceneAsync("Episode1");
-        yield return asyn;
+        yield return SceneManager.LoadSceneAsync("Episode1");
 
     }
     IEnumerator Main_menu()
     {
 
-        AsyncOperation asyn = SceneManager.LoadSceneAsync("Menu");
-        yield return asyn;
+        yield return SceneManager.LoadSceneAsync("Menu");
     }
     /// <summary>
     /// Saves the chosen level under "Levelnumber" before the scene changes. The next scene reads
@@ -266,7 +264,7 @@ public class LevelSelectionManagerNight : MonoBehaviour
     public void level_start(int a)
     {
         PlayerPrefs.SetInt("Levelnumber", a);
-        float fadeTime = GameObject.Find("Fade").GetComponent<fadeing>().beginfade(1);
+        GameObject.Find("Fade").GetComponent<fadeing>().beginfade(1);
         // Waits 2 seconds for the fade, which is shorter than the 4 seconds used by Back.
         StartCoroutine(level_start(2f));
 
