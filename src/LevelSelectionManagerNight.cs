@@ -261,9 +261,9 @@ public class LevelSelectionManagerNight : MonoBehaviour
     /// Saves the chosen level under "Levelnumber" before the scene changes. The next scene reads
     /// the level from there, because this object does not survive the load.
     /// </summary>
-    public void level_start(int a)
+    public void level_start(int levelNumber)
     {
-        PlayerPrefs.SetInt("Levelnumber", a);
+        PlayerPrefs.SetInt("Levelnumber", levelNumber);
         GameObject.Find("Fade").GetComponent<fadeing>().beginfade(1);
         // Waits 2 seconds for the fade, which is shorter than the 4 seconds used by Back.
         StartCoroutine(level_start(2f));
