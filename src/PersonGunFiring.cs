@@ -30,7 +30,7 @@ public class PersonGunFiring : MonoBehaviour {
 	}
 	public void GunFire()
 	{
-		Rigidbody bulletInstance= Instantiate(BulletPrefab,barrelEnd.position,barrelEnd.rotation) as Rigidbody;
+		Rigidbody bulletInstance= Instantiate(BulletPrefab,barrelEnd.position,barrelEnd.rotation);
 		bulletInstance.AddForce(barrelEnd.forward*5000f);
 		AudioSource.PlayClipAtPoint (gunSound, transform.position);
 		// gunMagzine counts shots since the last reload, not rounds left.
