@@ -27,11 +27,11 @@ public class Level2 : MonoBehaviour
             solider10,
             solider11;
 
-    public GameObject rocketsolider1, rocketsolider2, rocketsolider3; //level2
+    public GameObject rocketsolider1, rocketsolider2, rocketsolider3;
 
     public GameObject enemyCar1,
             backupSoundEffect,
-            enemyTropsCommingSoundEffect; //level2
+            enemyTropsCommingSoundEffect;
 
     float time = 3f;
     bool backUpSoundCalled;
@@ -170,7 +170,7 @@ public class Level2 : MonoBehaviour
         StartCoroutine(RocketSoilder2Active(3f));
     }
 
-    IEnumerator RocketSoilder2Active(float waitTime) //level2
+    IEnumerator RocketSoilder2Active(float waitTime)
     {
         yield return new WaitForSeconds(waitTime);
         rocketsolider2.SetActive(true);
@@ -184,7 +184,7 @@ public class Level2 : MonoBehaviour
         StartCoroutine(RocketSoilder3Active(2f));
     }
 
-    IEnumerator RocketSoilder3Active(float waitTime) //level2
+    IEnumerator RocketSoilder3Active(float waitTime)
     {
         yield return new WaitForSeconds(waitTime);
         rocketsolider3.SetActive(true);
@@ -205,7 +205,7 @@ public class Level2 : MonoBehaviour
         StartCoroutine(EnemyCar1(2f));
     }
 
-    IEnumerator EnemyCar1(float waitTime) //level2
+    IEnumerator EnemyCar1(float waitTime)
     {
         yield return new WaitForSeconds(waitTime);
         enemyCar1.SetActive(true);
